@@ -196,14 +196,14 @@ public class GridTests
 	}
 
 	[Fact]
-	public void OffsetOffTheGridLeavesMonsterVariableAsItWas()
+	public void OffsetOffTheGridClearsMonsterVariable()
 	{
 		GameObject before = Monster("Before");
 		Place(5, 0);
 		MonsterArrayGetMonsterWithOffset action = new MonsterArrayGetMonsterWithOffset
 			{ baseRow = 5, baseColumn = 0, rowOffset = 1, columnOffset = 0, MonsterVariable = new FsmGameObject { Value = before } };
 		Enter(action);
-		Assert.Same(before, action.MonsterVariable.Value);
+		Assert.Null(action.MonsterVariable.Value);
 	}
 
 	[Fact]
@@ -247,18 +247,18 @@ public class GridTests
 	}
 
 	[Fact]
-	public void NeighborGetOnAnEdgeKeepsTheSideOffTheGridAndClearsAnEmptySide()
+	public void NeighborGetOnAnEdgeClearsTheSidesOffTheGridAndAnEmptySide()
 	{
-		GameObject kept = Monster("Kept");
+		GameObject stale = Monster("Stale");
 		MonsterNeighborGet action = new MonsterNeighborGet
 		{
 			row = 0, column = 0,
-			NeighborUp = new FsmGameObject { Value = kept }, NeighborDown = new FsmGameObject { Value = kept },
-			NeighborLeft = new FsmGameObject(), NeighborRight = new FsmGameObject { Value = kept },
+			NeighborUp = new FsmGameObject { Value = stale }, NeighborDown = new FsmGameObject { Value = stale },
+			NeighborLeft = new FsmGameObject(), NeighborRight = new FsmGameObject { Value = stale },
 		};
 		Enter(action);
-		Assert.Same(kept, action.NeighborUp.Value);
-		Assert.Same(kept, action.NeighborRight.Value);
+		Assert.Null(action.NeighborUp.Value);
+		Assert.Null(action.NeighborRight.Value);
 		Assert.Null(action.NeighborDown.Value);
 	}
 

@@ -33,14 +33,17 @@ namespace HutongGames.PlayMaker.Actions
 		public override void OnEnter()
 		{
 			// The grid is 6 rows by 4 columns. For example, row 5 with offset +1 gives row 6,
-			// which is off the grid, so MonsterVariable keeps its previous value rather than being
-			// cleared.
+			// which is off the grid, so MonsterVariable is cleared.
 			int row = baseRow.Value + rowOffset.Value;
 			int col = baseColumn.Value + columnOffset.Value;
 			// Check range
 			if (row > -1 && row < 6 && col > -1 && col < 4)
 			{
 				this.MonsterVariable.Value = ArrayGridMonsters.gridMonsters[row,col];
+			}
+			else
+			{
+				this.MonsterVariable.Value = null;
 			}
 			
 			Finish ();

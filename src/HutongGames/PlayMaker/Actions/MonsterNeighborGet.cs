@@ -36,16 +36,24 @@ namespace HutongGames.PlayMaker.Actions
 			// For all the neighbors possible, fill them in.
 			if (column.Value - 1 > -1) {
 				NeighborUp.Value = getNeighbor(0, -1);
+			} else {
+				NeighborUp.Value = null;
 			}
 			if (column.Value + 1 < 4) {
 				NeighborDown.Value = getNeighbor(0, 1);
+			} else {
+				NeighborDown.Value = null;
 			}
 			// Bounds differ from the occupied check: rows up to 5 and down to 0 are read here.
 			if (row.Value + 1 < 6) {
 				NeighborLeft.Value = getNeighbor(1, 0);
+			} else {
+				NeighborLeft.Value = null;
 			}
 			if (row.Value - 1 > -1) {
 				NeighborRight.Value = getNeighbor(-1, 0);
+			} else {
+				NeighborRight.Value = null;
 			}
 
 			Finish();
