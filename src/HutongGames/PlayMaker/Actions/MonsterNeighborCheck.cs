@@ -44,13 +44,13 @@ namespace HutongGames.PlayMaker.Actions
 			
 			// Each side is checked separately, so every selected neighbour lights its own
 			// highlight. Highlights are only switched on here, never off.
-			bool monsterHasNeighbbor = false;
+			bool monsterHasNeighbor = false;
 
 			// Bounds are checked first because checkIfSelected indexes the grid without a range
 			// check.
 			if (column.Value - 1 >= 0){
 				if (checkIfSelected(0, -1)){
-					monsterHasNeighbbor = true;
+					monsterHasNeighbor = true;
 					HLUp.Value.SetActive(true);
 
 				}
@@ -58,26 +58,26 @@ namespace HutongGames.PlayMaker.Actions
 			}
 			if (column.Value + 1 < 4){
 				if (checkIfSelected(0, 1)){
-					monsterHasNeighbbor = true;
+					monsterHasNeighbor = true;
 					HLDown.Value.SetActive(true);
 
 				}
 			}
 			if (row.Value + 1 < 6){
 				if (checkIfSelected(+1, 0)){
-					monsterHasNeighbbor = true;
+					monsterHasNeighbor = true;
 					HLLeft.Value.SetActive(true);
 
 				}
 			}
 			if (row.Value - 1 >= 0){
 				if (checkIfSelected(-1, 0)){
-					monsterHasNeighbbor = true;
+					monsterHasNeighbor = true;
 					HLRight.Value.SetActive(true);
 
 				}
 			}
-			if (monsterHasNeighbbor){
+			if (monsterHasNeighbor){
 				HLCircle.Value.SetActive(true);
 				Fsm.Event(HasNeighbors);
 
@@ -102,8 +102,8 @@ namespace HutongGames.PlayMaker.Actions
 				
 				fsm = ActionHelpers.GetGameObjectFsm(monster, "OnClick");
 				
-				FsmBool myBool =  fsm.FsmVariables.GetFsmBool("Selected");
-				if (myBool.Value){
+				FsmBool selected = fsm.FsmVariables.GetFsmBool("Selected");
+				if (selected.Value){
 					return true;
 				}
 				return false;
