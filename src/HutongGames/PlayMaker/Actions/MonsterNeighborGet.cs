@@ -71,9 +71,7 @@ namespace HutongGames.PlayMaker.Actions
 		/// </summary>
 		public GameObject getNeighbor(int rowOffset, int colOffset)
 		{
-			GameObject monsterTemp = ArrayGridMonsters.gridMonsters[row.Value + rowOffset, column.Value + colOffset];
-
-			return monsterTemp;
+			return ArrayGridMonsters.gridMonsters[row.Value + rowOffset, column.Value + colOffset];
 		}
 	}
 }
