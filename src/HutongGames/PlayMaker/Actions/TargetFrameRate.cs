@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace HutongGames.PlayMaker.Actions
 {
-	[ActionCategoryAttribute(ActionCategory.Application)]
+	[ActionCategory(ActionCategory.Application)]
 	[Tooltip("Sets the target frame rate")]
 	public class TargetFrameRate : FsmStateAction
 	{
